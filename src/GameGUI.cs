@@ -103,6 +103,7 @@ public class GameGUI : MonoBehaviour
         isGameOver = false;
         isLevelComplete = false;
         isStart = false;
+        Time.timeScale = 1;
 
         //GUI Skin
         guiSkin.customStyles[0].fontSize = GetFontSize(36);
@@ -169,8 +170,7 @@ public class GameGUI : MonoBehaviour
         isPause = false;
         isGameOver = false;
         isLevelComplete = false;
-        // Time.timeScale stays 0 from the timeout, so Time.deltaTime is 0 and the clock display
-        // does not count down after a revive.
+        Time.timeScale = 1;
         isStart = false;
 
         TotalTime = 60;
@@ -375,18 +375,17 @@ public class GameGUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Only a fully watched rewarded video revives; on skip or failure revive stays true, so the
-    /// game-over menu remains hidden.
+    /// Only a fully watched rewarded video revives; whatever the result, revive is false again,
+    /// so on skip or failure the game-over menu comes back.
     /// </summary>
     void HandleShowResult(ShowResult result)
     {
+        revive = false;
         if (result == ShowResult.Finished)
         {
             Debug.Log("Video completed - Offer a reward to the player");
             ReviveButton();
             // Reward your user.
-
-            revive = false;
         }
         else if (result == ShowResult.Skipped)
         {
