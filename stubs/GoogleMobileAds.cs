@@ -32,11 +32,8 @@ namespace GoogleMobileAds.Api
 
         public void Show()
         {
-            if (loaded)
-            {
-                Console.WriteLine("AdMob: interstitial " + adUnitId + " shown");
-                loaded = false;
-            }
+            Console.WriteLine(loaded ? "AdMob: interstitial " + adUnitId + " shown" : "AdMob: the interstitial is not ready");
+            loaded = false;
         }
     }
 }
