@@ -405,14 +405,17 @@ public class GameGUI : MonoBehaviour
     }
 
     /// <summary>
-    /// OnGUI runs more than once per frame, so the intro countdown drains faster than real time
-    /// while the 5-second overlay shows.
+    /// OnGUI runs more than once per frame, so the intro countdown drains only in the repaint pass,
+    /// once a frame, while the 5-second overlay shows.
     /// </summary>
     void OnGUI()
     {
         if (startTime > 0)
         {
-            startTime -= Time.deltaTime;
+            if (Event.current.type == EventType.Repaint)
+            {
+                startTime -= Time.deltaTime;
+            }
             isStart = false;
             GUI.DrawTexture(new Rect(Screen.width * 0.26f, Screen.height * 0.3f, Screen.width * 0.4f, Screen.height * 0.4f), Objective);
         }
@@ -487,8 +490,7 @@ public class GameGUI : MonoBehaviour
                 if (GUI.Button(new Rect(Screen.width * 0.52f, Screen.height * 0.45f, Screen.width * 0.2f, Screen.height * 0.2f), texMainMenu, guiSkin.customStyles[0]))
                 {
                     isPause = false;
-                    Application.LoadLevel(0);
-                    SceneManager.LoadScene(0);
+                    SceneManager.LoadScene(1);
                     if (Advertisement.IsReady())
                     {
                         Advertisement.Show();
@@ -584,6 +586,7 @@ public class GameGUI : MonoBehaviour
                 if (GUI.Button(new Rect(Screen.width * 0.62f, Screen.height * 0.45f, Screen.width * 0.2f, Screen.height * 0.2f), texMainMenu, guiSkin.customStyles[0]))
                 {
                     isGameOver = false;
+                    Time.timeScale = 1;
                     Application.LoadLevel(1);
                     if (Advertisement.IsReady())
                     {

@@ -307,6 +307,21 @@ namespace UnityEngine
         public int fontSize;
     }
 
+    public enum EventType
+    {
+        Repaint
+    }
+
+    /// <summary>
+    /// The GUI event that OnGUI handles: the stand-in calls OnGUI once a frame, as its repaint pass.
+    /// </summary>
+    public class Event
+    {
+        public static Event current { get; } = new Event();
+
+        public EventType type => EventType.Repaint;
+    }
+
     /// <summary>
     /// Records what each call draws in place of a renderer; a button is pressed when the frame's
     /// click falls in its rect.

@@ -145,10 +145,10 @@ public class LevelTests : Play
     }
 
     [Theory]
-    [InlineData("pause", "Splash")]
-    [InlineData("complete", "MainMenu")]
-    [InlineData("game over", "MainMenu")]
-    public void RestartReloadsTheLevelAndMainMenuLeavesItEachWithAnAd(string menu, string mainMenu)
+    [InlineData("pause")]
+    [InlineData("complete")]
+    [InlineData("game over")]
+    public void RestartReloadsTheLevelAndMainMenuLeavesItEachWithAnAd(string menu)
     {
         Open("Duck", 260);
         ShowMenu(menu);
@@ -157,7 +157,8 @@ public class LevelTests : Play
         Assert.True(Drew("HUD/pause-08"));
         ShowMenu(menu);
         Press("HUD/menu_btn-08");
-        Assert.Equal(mainMenu, Application.loadedLevelName);
+        Assert.Equal("MainMenu", Application.loadedLevelName);
+        Assert.Equal(1, Time.timeScale);
         Assert.Equal(2, Printed("Scene: Duck"));
         Assert.Equal(2, Printed("AdMob: interstitial"));
     }
