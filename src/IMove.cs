@@ -30,21 +30,21 @@ public class IMove : MonoBehaviour {
                 // LookAt snaps the facing toward point 1 before the Slerp, so only legs 2 and 3
                 // turn gradually.
                 transform.LookAt(position1.transform);
-                var targetRotatio = Quaternion.LookRotation(position1.transform.position - transform.position, Vector3.up);
-                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotatio, Time.deltaTime * 2.0f);
+                var targetRotation = Quaternion.LookRotation(position1.transform.position - transform.position, Vector3.up);
+                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 2.0f);
                 // MoveTowards never overshoots, so a fast bird still lands on the waypoint.
                 transform.position = Vector3.MoveTowards(transform.position, position1.transform.position, Time.deltaTime * speed);
             }
             else if (P2)
             {
-                var targetRotatio = Quaternion.LookRotation(position2.transform.position - transform.position, Vector3.up);
-                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotatio, Time.deltaTime * 2.0f);
+                var targetRotation = Quaternion.LookRotation(position2.transform.position - transform.position, Vector3.up);
+                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 2.0f);
                 transform.position = Vector3.MoveTowards(transform.position, position2.transform.position, Time.deltaTime * speed);
             }
             else if (P3)
             {
-                var targetRotatio = Quaternion.LookRotation(position3.transform.position - transform.position, Vector3.up);
-                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotatio, Time.deltaTime * 2.0f);
+                var targetRotation = Quaternion.LookRotation(position3.transform.position - transform.position, Vector3.up);
+                transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 2.0f);
                 transform.position = Vector3.MoveTowards(transform.position, position3.transform.position, Time.deltaTime * speed);
             }
             // Arrival tests only x and z within 3 units, ignoring height; a bird beside a waypoint
