@@ -50,7 +50,7 @@ public class GameGUI : MonoBehaviour
 
     public GUISkin guiSkin;
     float temp;
-    float PauseStrt;
+    float PauseStart;
     float PauseEnd;
 
     public static int hitted;
@@ -236,14 +236,14 @@ public class GameGUI : MonoBehaviour
                     {
                         Adds.instance.ShowAdmobInterstitialAd();
                     }
-                    PauseStrt = Time.time;
+                    PauseStart = Time.time;
                 }
                 if (!isPause)
                 {
                     isPause = false;
                     // PauseEnd accumulates total paused time across pauses; nothing in this class
                     // reads it.
-                    PauseEnd = Time.time - PauseStrt + PauseEnd;
+                    PauseEnd = Time.time - PauseStart + PauseEnd;
                 }
             }
 
@@ -441,7 +441,7 @@ public class GameGUI : MonoBehaviour
             if (!isGameOver && GUI.Button(new Rect(Screen.width * 0.9f, Screen.height * 0.02f, Screen.width * 0.1f, Screen.width * 0.1f), string.Empty, Pauselogo))
             {
                 isPause = true;
-                PauseStrt = Time.time;
+                PauseStart = Time.time;
             }
 
 
@@ -469,7 +469,7 @@ public class GameGUI : MonoBehaviour
                 if (GUI.Button(new Rect(Screen.width * 0.21f, Screen.height * 0.45f, Screen.width * 0.2f, Screen.height * 0.2f), texResume, guiSkin.customStyles[0]))
                 {
                     isPause = false;
-                    PauseEnd = Time.time - PauseStrt + PauseEnd;
+                    PauseEnd = Time.time - PauseStart + PauseEnd;
                 }
                 if (GUI.Button(new Rect(Screen.width * 0.37f, Screen.height * 0.45f, Screen.width * 0.2f, Screen.height * 0.2f), texRestart, guiSkin.customStyles[0]))
                 {
