@@ -147,7 +147,7 @@ public class GameGUI : MonoBehaviour
         wavePoint5 = GameObject.Find("Wave5");
 
         //waves
-        levelName = Application.loadedLevelName.ToString();
+        levelName = Application.loadedLevelName;
 
 
         //Wave Reset-1
@@ -320,7 +320,7 @@ public class GameGUI : MonoBehaviour
         else if (wave == 2)
         {
             TotalTime = 60;
-            TotalBirds = 3; ;
+            TotalBirds = 3;
             wavePoint2.SetActive(true);
 
             if (levelName == "Duck")
